@@ -74,6 +74,7 @@ public class MainMenuScene : MonoBehaviour
 		}
 
 		isDisable = false;
+		ShowDailoge ();
 		// exitClassObject is only set on Android.
 		if (Application.platform == RuntimePlatform.Android) {
 			exitClass = new AndroidJavaClass ("com.unity.exitdialog.MainActivity");
