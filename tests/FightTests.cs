@@ -53,7 +53,7 @@ public class FightTests : EngineTest
 		EngineHost.Run (3);
 		Assert.InRange (policeHealth.health_status, 7, 9);
 		Assert.InRange (gangsterHealth.health_status, 6, 9);
-		Assert.True (gangster.transform.position.x > 0.5f);
+		Assert.InRange (gangster.transform.position.x, 1.5f, 5);
 
 		AudioManager audio = Add<AudioManager> ();
 		audio.source = police.GetComponent<AudioSource> ();
