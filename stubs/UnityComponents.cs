@@ -88,12 +88,10 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
-		readonly Dictionary<string, float> floats = new Dictionary<string, float> ();
 
 		public void SetBool (string name, bool value) { bools [name] = value; }
 		public bool GetBool (string name) { return bools.TryGetValue (name, out bool v) && v; }
-		public void SetFloat (string name, float value) { floats [name] = value; }
-		public float GetFloat (string name) { return floats.TryGetValue (name, out float v) ? v : 0; }
+		public void SetFloat (string name, float value) { }
 	}
 
 	public class AudioSource : Behaviour
