@@ -37,6 +37,7 @@ public class GameOverDeath : MonoBehaviour {
             if (currentLevel == 1 || currentLevel == 4)
             {
                 GameObject.Find("_GameManager").GetComponent<GameController>().GameOverMessage(2);
+                CancelInvoke("CheckAllDead");
             }
             else if(currentLevel > 1)
             {

@@ -22,7 +22,7 @@ public class LevelSelectionButtonSyle : MonoBehaviour {
 	private int totalLevels = 10;
 
 	private int unlockedLevels;
-	private int levelselected;
+	private int levelselected = 1;
 
 	private bool IsShowLevelLockDialogue;
     /// <summary>
@@ -108,9 +108,10 @@ public class LevelSelectionButtonSyle : MonoBehaviour {
 	public void levelClick (GameObject obj)
 	{
 		// Button names must be plain 1-based level numbers, or int.Parse throws FormatException.
-		// Clicks on levels above unlockedLevels do nothing.
-		levelselected = int.Parse (obj.name);
-		if (levelselected <= unlockedLevels) {
+		// Clicks on levels above unlockedLevels do nothing and leave the selection as it was.
+		int level = int.Parse (obj.name);
+		if (level <= unlockedLevels) {
+			levelselected = level;
 
 
 			sound_click ();

@@ -123,7 +123,7 @@ public class MainMenuScene : MonoBehaviour
 	void Update ()
 	{
 		//For back button troggler
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && exitClassObject != null) {
 			exitClassObject.Call ("ShowExitDialog");
 		}
 		//Ray casting to get objects hovered over

@@ -12,8 +12,7 @@ public class ObjectShake : MonoBehaviour {
     void Update()
     {
 
-        // Time.deltaTime is near zero, so x stays close to 0 each frame.
-        transform.localPosition = new Vector3(Mathf.Sin(Time.deltaTime * 0.09f), transform.localPosition.y, transform.localPosition.z);
+        transform.localPosition = new Vector3(Mathf.Sin(Time.time * 0.09f), transform.localPosition.y, transform.localPosition.z);
         
     }
 }

@@ -19,7 +19,7 @@ public class PathShow : MonoBehaviour {
             if (i > 1 && AllPaths[i] != transform)
             {
                 int j = i-1;
-                Gizmos.color = Color.blue;
+                Gizmos.color = Cgizmoz;
                 Gizmos.DrawLine(AllPaths[j].position, AllPaths[i].position);
             }
         }

@@ -151,6 +151,11 @@ namespace UnityEngine
 			EngineHost.Schedule (this, methodName, time, repeatRate);
 		}
 
+		public void CancelInvoke (string methodName)
+		{
+			EngineHost.Cancel (this, methodName);
+		}
+
 		public void StartCoroutine (IEnumerator routine)
 		{
 			EngineHost.Resume (this, routine);

@@ -52,6 +52,10 @@ public class LevelSelectTests : EngineTest
 		Assert.Equal (1, SceneManager.GetActiveScene ().buildIndex);
 		EngineHost.Run (0.2f);
 		Assert.Equal (0, SceneManager.GetActiveScene ().buildIndex);
+
+		// Select after only a locked click plays level 1.
+		s.SelectBtnClick ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("CurrentLevel", -1));
 	}
 
 	[Fact]

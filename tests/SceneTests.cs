@@ -63,7 +63,7 @@ public class SceneTests : EngineTest
 		}
 		EngineHost.Run (1);
 		Assert.Equal (Time.time * 2, ocean.GetComponent<Renderer> ().material.mainTextureOffset.x, 4);
-		Assert.Equal (Mathf.Sin (0.02f * 0.09f), shake.transform.localPosition.x, 5);
+		Assert.Equal (Mathf.Sin (Time.time * 0.09f), shake.transform.localPosition.x, 5);
 		Assert.Equal (1, aim.transform.forward.x, 3);
 		Assert.InRange (traffic.transform.position.z, 3.3f, 3.5f);
 		Assert.InRange (Quaternion.Angle (Quaternion.identity, traffic.tyres [3].localRotation), 60, 63);
