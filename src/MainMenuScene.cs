@@ -127,7 +127,7 @@ public class MainMenuScene : MonoBehaviour
 			exitClassObject.Call ("ShowExitDialog");
 		}
 		//Ray casting to get objects hovered over
-		Ray ray = ((Camera)this.transform.GetComponent (typeof(Camera))).ScreenPointToRay (Input.mousePosition);
+		Ray ray = GetComponent<Camera> ().ScreenPointToRay (Input.mousePosition);
 		// Hits act only on the frame the mouse button goes down.
 		if (Physics.Raycast (ray, out hit) && Input.GetMouseButtonDown (0)) {
 			if (hit.collider.gameObject == PlayButton &&!isDisable) {

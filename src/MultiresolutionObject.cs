@@ -14,7 +14,7 @@ public class MultiresolutionObject : MonoBehaviour {
     void Start () {
 
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        render = gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>() as SpriteRenderer;
+        render = gameObject.GetComponent<SpriteRenderer>();
 
         Vector3 renderScreenRatio = Camera.main.WorldToScreenPoint(render.transform.localScale);
 

@@ -20,6 +20,6 @@ public class OceanMovement : MonoBehaviour {
     {
         float off = Time.time * Speed;
 
-        GetComponent<Renderer>().GetComponent<Renderer>().material.mainTextureOffset = new Vector2(off, 0);
+        GetComponent<Renderer>().material.mainTextureOffset = new Vector2(off, 0);
     }
 }

@@ -112,11 +112,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
 		// This object's first, then its children's, depth first.
 		public T[] GetComponentsInChildren<T> ()
 		{
