@@ -142,7 +142,7 @@ public class MainMenuScene : MonoBehaviour
 
 
 				AndroidJavaClass activity = new AndroidJavaClass ("com.oas.emailcompose.EmailActivity");
-				AndroidJavaObject obj = activity.CallStatic<AndroidJavaObject> ("instance");
+				activity.CallStatic<AndroidJavaObject> ("instance");
 
 				
 			}
@@ -170,7 +170,7 @@ public class MainMenuScene : MonoBehaviour
 		GetComponent<AudioSource> ().PlayOneShot (Click);
 
 		AndroidJavaClass activity = new AndroidJavaClass ("com.oas.emailcompose.EmailActivity");
-		AndroidJavaObject obj = activity.CallStatic<AndroidJavaObject> ("instance");
+		activity.CallStatic<AndroidJavaObject> ("instance");
 
 	}
 

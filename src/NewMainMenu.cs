@@ -59,7 +59,7 @@ public class NewMainMenu : MonoBehaviour
     public void FeedBack()
     {
         AndroidJavaClass managerFactory = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
-        AndroidJavaObject obj1 = managerFactory.CallStatic<AndroidJavaObject>("instance");
+        managerFactory.CallStatic<AndroidJavaObject>("instance");
     }
 
     /// <summary>
