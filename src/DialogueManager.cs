@@ -26,9 +26,9 @@ public class DialogueManager : MonoBehaviour {
         Time.timeScale = 1;
     }
 
-    public void showDialogue(string strr)
+    public void showDialogue(string objective)
     {
-        obj_textBox.text = strr;
+        obj_textBox.text = objective;
         objective_screen.SetActive(true);
         Time.timeScale = 0;
     }

@@ -103,27 +103,27 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		GetComponent<AudioSource> ().PlayOneShot (sound_touch);
 	}
 
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int levelIndex)
 	{
 		Debug.Log(unlockedLevels);
         GetComponent<AudioSource>().PlayOneShot(sound_touch);
-        // temp is zero-based, so with 3 unlocked levels, pictures 0 to 2 open.
-        if (temp < unlockedLevels)
+        // levelIndex is zero-based, so with 3 unlocked levels, pictures 0 to 2 open.
+        if (levelIndex < unlockedLevels)
 		{
             // Saves the 1-based level number under "level". Picture 0 loads build index 2 and
             // picture 1 loads index 3, so scene order must follow picture order.
-            PlayerPrefs.SetInt("level", temp + 1);
+            PlayerPrefs.SetInt("level", levelIndex + 1);
 			PlayerPrefs.Save();
 			loading.SetActive (true);
 			MoPubAds.hideBanner ();
-			SceneManager.LoadScene(temp + 2);
+			SceneManager.LoadScene(levelIndex + 2);
 		}
 	}
 
-	public void LevelLockDisplay(int temp) {
-		// Shows the locks from index temp to the end. Locks below temp keep their state from the
+	public void LevelLockDisplay(int unlockedCount) {
+		// Shows the locks from index unlockedCount to the end. Locks below it keep their state from the
 		// scene.
-		for (int i = temp; i < Locks.Length; i++) {
+		for (int i = unlockedCount; i < Locks.Length; i++) {
 
 			Locks [i].SetActive (true);
 		}

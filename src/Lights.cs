@@ -10,12 +10,12 @@ public class Lights : MonoBehaviour {
 
 	public float DipperDelay;
 
-	private float temp;
+	private float lastOnTime;
 	private float temp2;
 	// Use this for initialization
 	void Start () {
 		current = Time.time;
-		temp = 1.5f;
+		lastOnTime = 1.5f;
 
 	}
 	
@@ -24,13 +24,13 @@ public class Lights : MonoBehaviour {
 		if (current+ DipperDelay > Time.time)
 		{
 			light.SetActive(true);
-			// temp holds the last lit frame's time, so the off phase is timed from when the light
+			// lastOnTime holds the last lit frame's time, so the off phase is timed from when the light
 			// went out.
-			temp = Time.time;
+			lastOnTime = Time.time;
 		}
 		else if(current < Time.time)
 		{
-			if(temp + DipperDelay > Time.time)
+			if(lastOnTime + DipperDelay > Time.time)
 			{
 				light.SetActive(false);
 			}

@@ -58,8 +58,8 @@ public class NewMainMenu : MonoBehaviour
 
     public void FeedBack()
     {
-        AndroidJavaClass managerFactory = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
-        managerFactory.CallStatic<AndroidJavaObject>("instance");
+        AndroidJavaClass activity = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
+        activity.CallStatic<AndroidJavaObject>("instance");
     }
 
     /// <summary>
@@ -91,10 +91,10 @@ public class NewMainMenu : MonoBehaviour
     /// <summary>
     /// Play, Feedback and moreApps must each carry a Button component.
     /// </summary>
-    private void Active(bool t)
+    private void Active(bool interactable)
     {
-        Play.GetComponent<Button>().interactable = t;
-        Feedback.GetComponent<Button>().interactable = t;
-        moreApps.GetComponent<Button>().interactable = t;
+        Play.GetComponent<Button>().interactable = interactable;
+        Feedback.GetComponent<Button>().interactable = interactable;
+        moreApps.GetComponent<Button>().interactable = interactable;
     }
 }
