@@ -26,7 +26,7 @@ public class PickUpBox : MonoBehaviour {
             transform.parent = other.transform.parent.GetChild(1);
             // Fixed offset under the hook in that child's local space.
             transform.localPosition = new Vector3(-15, -30f, 26);
-            transform.localRotation = Quaternion.Euler(0, 0, 0);
+            transform.localRotation = Quaternion.identity;
             
         }
         if (other.CompareTag("land"))
@@ -34,7 +34,7 @@ public class PickUpBox : MonoBehaviour {
             // Parents to the land object so it stays where it was placed.
             transform.parent = other.transform;
             transform.localPosition = new Vector3(-13.7f, 14.4f, -1.4f);
-            transform.localRotation = Quaternion.Euler(0,0,0);
+            transform.localRotation = Quaternion.identity;
             // Level ends 1 s after the container lands.
             Invoke("GameOver", 1f);
         }
