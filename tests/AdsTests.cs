@@ -14,7 +14,7 @@ public class AdsTests : EngineTest
 	}
 
 	[Fact]
-	public void Job19_AdsShowRewardIsWatchedAndPurchaseHidesTheButtons ()
+	public void AdsShowRewardIsWatchedAndPurchaseHidesTheButtons ()
 	{
 		MyScript ads = LayAds ();
 		MyAdsRemove remover = Add<MyAdsRemove> ();

@@ -41,7 +41,7 @@ public class FightTests : EngineTest
 	}
 
 	[Fact]
-	public void Job09_GangsterWalksAndBothSidesShootEachOther ()
+	public void GangsterWalksAndBothSidesShootEachOther ()
 	{
 		GameObject gangster = Person ("Gangster", "gangster", V (0, 0, 0));
 		GameObject police = Person ("Police", "police", V (0, 0, 10));
@@ -122,7 +122,7 @@ public class FightTests : EngineTest
 	}
 
 	[Fact]
-	public void Job10_TwoBulletHitsTurnTheGangsterIntoARagdollAndWin ()
+	public void TwoBulletHitsTurnTheGangsterIntoARagdollAndWin ()
 	{
 		GameController gc = Manager ();
 		GangsterDie die = Add<GangsterDie> ("Gangster");

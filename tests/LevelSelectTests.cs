@@ -17,7 +17,7 @@ public class LevelSelectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job04_FirstStartUnlocksLevelOneAndItsButtonLoadsTheLevel ()
+	public void FirstStartUnlocksLevelOneAndItsButtonLoadsTheLevel ()
 	{
 		LevelSelectionButtonSyle s = LayLockSelect ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("unlevels"));
@@ -100,7 +100,7 @@ public class LevelSelectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job05_ArrowsStepTheLevelAndSelectLoadsAnUnlockedOne ()
+	public void ArrowsStepTheLevelAndSelectLoadsAnUnlockedOne ()
 	{
 		PlayerPrefs.SetInt ("levels", 2);
 		LevelSelectionSceneScript s = LayPictureSelect ();

@@ -31,7 +31,7 @@ public class LevelTests : EngineTest
 	}
 
 	[Fact]
-	public void Job06_LevelSixGetsItsObjectPoliceChaseVehicleCamerasAndStartPose ()
+	public void LevelSixGetsItsObjectPoliceChaseVehicleCamerasAndStartPose ()
 	{
 		LayLevel (5);
 		PositionByLevel pose = vehicles.Vehicles [0].AddComponent<PositionByLevel> ();
@@ -79,7 +79,7 @@ public class LevelTests : EngineTest
 	}
 
 	[Fact]
-	public void Job07_ObjectivePausesUntilOk ()
+	public void ObjectivePausesUntilOk ()
 	{
 		PlayerPrefs.SetInt ("CurrentLevel", 1);
 		DialogueManager d = Add<DialogueManager> ();
@@ -123,7 +123,7 @@ public class LevelTests : EngineTest
 	}
 
 	[Fact]
-	public void Job08_StoppingSlowlyOnTheSpotStartsTheGunfight ()
+	public void StoppingSlowlyOnTheSpotStartsTheGunfight ()
 	{
 		Parking p = LayParking ("parking", out GameObject spot);
 		p.GetComponent<Rigidbody> ().velocity = V (0, 0, 3);
@@ -178,7 +178,7 @@ public class LevelTests : EngineTest
 	}
 
 	[Fact]
-	public void Job11_WinShowsCompleteAndUnlocksTheNextLevelInBothSelects ()
+	public void WinShowsCompleteAndUnlocksTheNextLevelInBothSelects ()
 	{
 		GameController gc = Manager ();
 		gc.GameOverMessage (2);

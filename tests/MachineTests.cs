@@ -23,7 +23,7 @@ public class MachineTests : EngineTest
 	}
 
 	[Fact]
-	public void Job12_ScrollbarsWorkTheCraneAndTheContainerIsCarriedToLand ()
+	public void ScrollbarsWorkTheCraneAndTheContainerIsCarriedToLand ()
 	{
 		PortCraneHandler crane = LayPortCrane ();
 		crane.Scroll_Fullbody.value = 0;
@@ -99,7 +99,7 @@ public class MachineTests : EngineTest
 	}
 
 	[Fact]
-	public void Job13_HeldButtonsLetTheSlidersTurnRaiseAndSlideTheCrane ()
+	public void HeldButtonsLetTheSlidersTurnRaiseAndSlideTheCrane ()
 	{
 		Longcraneworking crane = LayLongCrane ();
 		CraneWrokingToolInput buttons = Add<CraneWrokingToolInput> ("CraneButtons");
@@ -134,7 +134,7 @@ public class MachineTests : EngineTest
 	}
 
 	[Fact]
-	public void Job14_LoaderScrollbarsDriveArmAndHolderUntilNeutral ()
+	public void LoaderScrollbarsDriveArmAndHolderUntilNeutral ()
 	{
 		LoaderController loader = Add<LoaderController> ("Loader");
 		loader.Arm = Obj ("Arm").transform;
@@ -155,7 +155,7 @@ public class MachineTests : EngineTest
 	}
 
 	[Fact]
-	public void Job15_SprayingTheFireOutEndsTheLevelAndHidesTheWater ()
+	public void SprayingTheFireOutEndsTheLevelAndHidesTheWater ()
 	{
 		GameController gc = Manager ("UiCamera");
 		gc.tag = "Uicamera";

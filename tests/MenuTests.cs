@@ -35,7 +35,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job01_MenuShowsStartAdAndTapOnPlayLoadsTheLevelSelect ()
+	public void MenuShowsStartAdAndTapOnPlayLoadsTheLevelSelect ()
 	{
 		LayMenu ();
 		Assert.Equal (new [] { MoPubAds._interstitialOnStartId }, MoPubAds.shown);
@@ -131,7 +131,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job02_RatePromptLocksButtonsUntilLikedAndPlayLoadsLevelOne ()
+	public void RatePromptLocksButtonsUntilLikedAndPlayLoadsLevelOne ()
 	{
 		PlayerPrefs.SetInt ("rateus", 2);
 		NewMainMenu m = LayNewMenu ();
@@ -163,7 +163,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job03_ButtonsShowTheirHighlightWhileThePointerStays ()
+	public void ButtonsShowTheirHighlightWhileThePointerStays ()
 	{
 		MenuButtonEvents menuEvents = Add<MenuButtonEvents> ();
 		menuEvents.playBtn = Add<Image> ("Play").gameObject;

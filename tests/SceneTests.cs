@@ -4,7 +4,7 @@ using Xunit;
 public class SceneTests : EngineTest
 {
 	[Fact]
-	public void Job16_DipperAndPoliceLightsBlinkAndReverseLightsStayOffForSixSeconds ()
+	public void DipperAndPoliceLightsBlinkAndReverseLightsStayOffForSixSeconds ()
 	{
 		Lights dipper = Add<Lights> ();
 		dipper.light = Obj ("Dipper");
@@ -40,7 +40,7 @@ public class SceneTests : EngineTest
 	}
 
 	[Fact]
-	public void Job17_OceanShakePlaneTrafficAndPathsMove ()
+	public void OceanShakePlaneTrafficAndPathsMove ()
 	{
 		OceanMovement ocean = Add<OceanMovement> ("Ocean");
 		ocean.UserSpeed = 2;
@@ -73,7 +73,7 @@ public class SceneTests : EngineTest
 	}
 
 	[Fact]
-	public void Job18_WidthAndXFollowTheScreenAspect ()
+	public void WidthAndXFollowTheScreenAspect ()
 	{
 		Screen.width = 1920;
 		Screen.height = 1080;
