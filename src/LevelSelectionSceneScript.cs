@@ -121,8 +121,8 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	}
 
 	public void LevelLockDisplay(int unlockedCount) {
-		// Shows the locks from index unlockedCount to the end. Locks below it keep their state from the
-		// scene.
+		// Shows the locks from index unlockedCount to the end. Locks below it keep their state from
+		// the scene.
 		for (int i = unlockedCount; i < Locks.Length; i++) {
 
 			Locks [i].SetActive (true);

@@ -24,8 +24,8 @@ public class Lights : MonoBehaviour {
 		if (current+ DipperDelay > Time.time)
 		{
 			light.SetActive(true);
-			// lastOnTime holds the last lit frame's time, so the off phase is timed from when the light
-			// went out.
+			// lastOnTime holds the last lit frame's time, so the off phase is timed from when the
+			// light went out.
 			lastOnTime = Time.time;
 		}
 		else if(current < Time.time)
